@@ -16,6 +16,13 @@ namespace BrowserPasswordCheckerDll
         public POINT ptMaxTrackSize;
     };
 
+    [StructLayout(LayoutKind.Sequential)]
+    public struct POINT
+    {
+        public int x;
+        public int y;
+    }
+
     /// <summary>
     /// Determines if a window is docked and if so, on which side of the screen it is docked. 
     /// </summary>

@@ -1,4 +1,3 @@
-using BrowserPasswordCheckerDll.Properties;
 using System.Windows;
 using System.Windows.Controls;
 
