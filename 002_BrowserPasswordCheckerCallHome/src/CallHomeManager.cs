@@ -182,7 +182,7 @@ namespace BrowserPasswordChecker.CallHome
 			var i = 0;
 			do
 			{
-				RemoveStarted?.Invoke(this, EventArgs.Empty);
+				RetrievalStarted?.Invoke(this, EventArgs.Empty);
 
 				try
 				{
