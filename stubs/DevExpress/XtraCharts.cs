@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraCharts, which no package registry serves: only the members that the
-// project calls, holding what they are given and drawing nothing.
+// project calls. It draws nothing: points keep only their colour, legend items their text and marker.
 namespace DevExpress.XtraCharts
 {
     using System.Collections.Generic;
