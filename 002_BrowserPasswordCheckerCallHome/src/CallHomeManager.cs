@@ -162,8 +162,8 @@ namespace BrowserPasswordChecker.CallHome
 		}
 
 		/// <summary>
-		/// Returns null when the input is empty or a non-timeout error occurs; otherwise one
-		/// deserialized result per successful batch.
+		/// Returns null when the input is empty, a non-timeout error occurs or a batch of one fails;
+		/// otherwise one deserialized result per successful batch.
 		/// </summary>
 		public object[] GetBreachInformation(string[] domains)
 		{
@@ -228,9 +228,9 @@ namespace BrowserPasswordChecker.CallHome
 				catch (Exception ex)
 				{
 
-					// Only WebExceptions whose message contains "(504)" retry; any other failure
-					// aborts the whole lookup.
-					if (ex is WebException && ex.Message.Contains("(504)") == false)
+					// WebExceptions other than "(504)" abort the whole lookup, as does any failure of
+					// a batch of one; other failures retry with half the batch.
+					if ((ex is WebException && ex.Message.Contains("(504)") == false) || step == 1)
 					{
 						LogManager.Instance.ErrorFormat("Erorr getting breach data: {0}, index:{1}",  ex.Message, i);
 						CommunicationError?.Invoke(this, ex);
@@ -240,8 +240,6 @@ namespace BrowserPasswordChecker.CallHome
 					
 					LogManager.Instance.InfoFormat("Timeout expired getting breach data: {0}, step:{1}, index:{2}", ex.Message, step, i);
 
-					// Integer halving reaches zero after repeated timeouts, after which the index
-					// no longer advances.
 					step /= 2;
 				}
 

@@ -23,7 +23,8 @@ namespace CallHomeServer
 		private readonly TextWriter output;
 
 		/// <summary>
-		/// A /query batch larger than largestBatch gets 504 Gateway Timeout; 0 answers any batch.
+		/// A /query batch larger than largestBatch gets 504 Gateway Timeout; 0 answers any batch, and
+		/// a negative largestBatch times out every query.
 		/// </summary>
 		public Server(int port, int largestBatch, TextWriter output)
 		{
@@ -102,6 +103,10 @@ namespace CallHomeServer
 				var report = JsonConvert.DeserializeObject<JObject>(body, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
 				output.WriteLine("report: scanned={0} time={1}", report["scanned"], report["time"]);
 				response.StatusCode = (int)HttpStatusCode.NoContent;
+			}
+			else if (call == "POST /query" && largestBatch < 0)
+			{
+				response.StatusCode = (int)HttpStatusCode.GatewayTimeout;
 			}
 			else if (call == "POST /query")
 			{

@@ -5,6 +5,7 @@ namespace BrowserPasswordChecker.Tests
     using System.Linq;
     using System.Net;
     using System.Net.Sockets;
+    using System.Threading.Tasks;
     using System.Xml.Linq;
     using BrowserPasswordChecker.CallHome;
     using BrowserPasswordChecker.CallHome.Models;
@@ -95,6 +96,24 @@ namespace BrowserPasswordChecker.Tests
                 Assert.Equal(new[] { "mail.example.com", "shop.example.net", "games.example.com" }, results.Cast<JArray>().SelectMany(r => r).Select(b => (string)b["domain"]));
                 Assert.Equal(7, retrievals);
                 Assert.Equal(0, removals);
+            }
+        }
+
+        [Fact]
+        public void GetBreachInformationGivesUpWhenEveryBatchTimesOut()
+        {
+            var port = FreePort();
+            using (Start(port, -1))
+            {
+                var client = Client(port);
+                Exception error = null;
+                client.CommunicationError += (s, e) => error = e;
+
+                var lookup = Task.Run(() => client.GetBreachInformation(new[] { "mail.example.com", "shop.example.net" }));
+
+                Assert.True(lookup.Wait(TimeSpan.FromSeconds(30)));
+                Assert.Null(lookup.Result);
+                Assert.Contains("(504)", error.Message);
             }
         }
 
