@@ -122,6 +122,7 @@ namespace BrowserPasswordChecker.CallHome
 
 				var response = (HttpWebResponse)request.GetResponse();
 				retValue = response.StatusCode == HttpStatusCode.NoContent;
+				response.Close();
 			}
 			catch (Exception exception)
 			{
