@@ -196,16 +196,16 @@ namespace BrowserPasswordChecker.CallHome
 
 					using (var streamWriter = new StreamWriter(request.GetRequestStream()))
 					{
-						var temp = new System.Text.StringBuilder();
-						temp.Append("[");
+						var domainsJson = new System.Text.StringBuilder();
+						domainsJson.Append("[");
 						for (var j = i; j < i + step && j < domains.Length; j++)
 						{
-							temp.Append("\"" + domains[j] + "\",");
+							domainsJson.Append("\"" + domains[j] + "\",");
 						}
 						// Appending ",]" after the trailing comma yields ",,]", and removing ",,"
 						// leaves a valid closing bracket; e.g. ["a","b",,] becomes ["a","b"].
-						temp.Append(",]");
-						var dataToSend = temp.ToString().Replace(",,", string.Empty);
+						domainsJson.Append(",]");
+						var dataToSend = domainsJson.ToString().Replace(",,", string.Empty);
 						
 						streamWriter.Write(dataToSend);
 						LogManager.Instance.InfoFormat("Getting breach info for {0}", dataToSend);

@@ -15,11 +15,10 @@ namespace BrowserPasswordChecker.SummaryReport
         public XtraReport Execute()
         {
             // apenas responsavel passa um dataSource
-            var users = repository.GetDataSource();
             // Report rows come straight from whatever the repository returns.
             var scanSummaryReport = new ScanSummaryReport
             {
-                DataSource = users
+                DataSource = repository.GetDataSource()
             };
             
             // CreateDocument builds the pages now, so the returned report is ready to display or
